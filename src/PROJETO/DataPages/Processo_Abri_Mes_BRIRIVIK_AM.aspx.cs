@@ -1,0 +1,123 @@
+namespace PROJETO.DataPages 
+{
+    using System;
+    using System.Web;
+    using System.Web.SessionState;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Web.UI.HtmlControls;
+
+
+    public partial class Processo_Abri_Mes_BRIRIVIK_AM : PROJETO.GeneralDataProcess, IRequiresSessionState
+    {
+        private PROJETO.DataProviders.Processo_Abri_Mes_BRIRIVIK_AMProcessProvider PageProvider;
+        public string ParamMes = "";
+        public string ParamAno = "";
+
+        public override string FormID
+        {
+            get { return "36455"; }
+        }
+
+        public override string PageName
+        {
+            get { return "Processo_Abri_Mes_BRIRIVIK_AM.aspx"; }
+        }
+
+		public new Profile.DefaultProfile	Profile
+		{
+			get { return (Profile.DefaultProfile) Context.Profile;}
+		}
+
+		public new global_asax ApplicationInstance
+		{
+			get { return (global_asax) Context.ApplicationInstance;}
+		}
+
+        public override void CreateProvider()
+        {
+            PageProvider = new PROJETO.DataProviders.Processo_Abri_Mes_BRIRIVIK_AMProcessProvider(this);
+        }
+
+        protected override void OnInit(System.EventArgs e)
+        {
+            // Initialize Incomed Parameters
+            ParamMes = HttpContext.Current.Request.QueryString["ParamMes"];
+            try
+			{
+		        if (string.IsNullOrEmpty(ParamMes)) ParamMes = HttpContext.Current.Session["ParamMes"].ToString();
+        	}
+			catch
+			{
+			}
+            if (string.IsNullOrEmpty(ParamMes)) ParamMes = "0";
+            ParamAno = HttpContext.Current.Request.QueryString["ParamAno"];
+            try
+			{
+		        if (string.IsNullOrEmpty(ParamAno)) ParamAno = HttpContext.Current.Session["ParamAno"].ToString();
+        	}
+			catch
+			{
+			}
+            if (string.IsNullOrEmpty(ParamAno)) ParamAno = "0";
+            base.OnInit(e);
+        }
+
+        public override void ShowFormulas()
+        {
+        }
+
+        public override void GetScreenFieldsValues()
+        {
+            // Get Screen Values from Incomed Variables
+            this.PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
+            this.PageProvider.AliasVariables.Clear();
+            this.PageProvider.AliasVariables.Add("ParamMes", ParamMes);
+            this.PageProvider.AliasVariables.Add("ParamAno", ParamAno);
+        }
+
+        public void ExecutePreDefProcess()
+        {
+            try
+            {
+                GetScreenFieldsValues();
+                PROJETO.DataProviders.GeneralDataProviderItem Item = new PROJETO.DataProviders.GeneralDataProviderItem();
+                PageProvider.Validate(Item);
+                if (Item.Errors.Count == 0)
+                {
+                    if (this.ErrorLabel != null) this.ErrorLabel.Text = "";
+                    this.PageProvider.ExecutePreDefinedProcess();
+                    this.OnProcessSucceeded();
+                }
+                else ShowErrors(Item.Errors);
+            }
+            catch (System.Exception ex)
+            {
+                this.OnProcessFailed();
+                System.Collections.Specialized.NameValueCollection Errors = new System.Collections.Specialized.NameValueCollection();
+                Errors.Add("Error", ex.Message);
+                ShowErrors(Errors);
+            }
+        }
+
+        public override PROJETO.DataProviders.GeneralDataProviderItem GetDataProviderItem (PROJETO.DataProviders.GeneralDataProvider Provider)
+        {
+            // Options
+            if (Provider.Name == "AbrirMesIDPBAM")
+            {
+                return new PROJETO.DataProviders.bririvik_bravotra_igrejaItem("bririvik_bravotra");
+            }
+            // Anchors
+            if (Provider.Name == "AUX_TB_MESES_FECHAMENTO_IGREJA")
+            {
+                return new PROJETO.DataProviders.bririvik_AM_TB_MESES_FECHAMENTO_IGREJAItem("bririvik_AM");
+            }
+            if (Provider.Name == "AUX_TB_MES_EXTENSO")
+            {
+                return new PROJETO.DataProviders.bririvik_AM_TB_MES_EXTENSOItem("bririvik_AM");
+            }
+            return null;
+        }
+    }
+}
