@@ -26,14 +26,14 @@ namespace PROJETO.DataPages
             get { return "DeleLancIgreja.aspx"; }
         }
 
-		public new Profile.DefaultProfile	Profile
+		public new System.Web.Profile.DefaultProfile	Profile
 		{
-			get { return (Profile.DefaultProfile) Context.Profile;}
+			get { return (System.Web.Profile.DefaultProfile) Context.Profile;}
 		}
 
-		public new global_asax ApplicationInstance
+		public new ASP.global_asax ApplicationInstance
 		{
-			get { return (global_asax) Context.ApplicationInstance;}
+			get { return (ASP.global_asax) Context.ApplicationInstance;}
 		}
 
         public override void CreateProvider()

@@ -1,0 +1,16 @@
+<%@ Page Language="C#" Inherits="PROJETO.DataPages.Processo_Abrir_Mes_Vigente" %>
+<%@ Register TagPrefix="telerik" Namespace="Telerik.Web.UI" Assembly="Telerik.Web.UI" %>
+<!DOCTYPE html>
+<html>
+<head>
+	<title>Abrir mês vigente</title>
+</head>
+<body>
+	<form id="Form1" runat="server">
+		<telerik:RadLabel ID="Label1" runat="server" Text="Abrir o mês" />
+		<telerik:RadLabel ID="Label2" runat="server" Text="" />
+		<telerik:RadButton ID="Button1" runat="server" Text="Cancelar" OnClick="___Button1_OnClick" />
+		<telerik:RadButton ID="Button2" runat="server" Text="Confirmar" OnClick="___Button2_OnClick" />
+	</form>
+</body>
+</html>
