@@ -99,6 +99,18 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void DestinoOfertaMissionaria_ErroNoSegundoDestino_DesfazOPrimeiro()
+		{
+			Banco.Valor(Local, "DELETE FROM TB_PARAM_OFERTA_MISSAO");
+			Banco.Valor(Local, "INSERT INTO TB_PARAM_OFERTA_MISSAO (CAT_ID, POM_PERCENTUAL) VALUES (37, 1), (38, 999)");
+
+			string Html = Site.Abrir("Tesouraria/DataPages/Processo_destino_oferta_missionaria.aspx?Paramdata=06/07/2037&Paramvalor=5000000000000000&ParamCategoria=Estouro");
+
+			Assert.Contains("overflow", Site.Erro(Html));
+			Assert.Equal(0, Banco.Contar(Local, "TB_LANCAMENTO WHERE LAN_DESCRICAO = 'Estouro'"));
+		}
+
+		[Fact]
 		public void ContribuicaoMinisterial_DespesaDaReceitaDoMes()
 		{
 			LimparAno(Local, 2038);
