@@ -11,6 +11,9 @@ namespace PROJETO
 	{
 		public Label ErrorLabel;
 
+		// Set by ShowErrors: a window showing an error stays open, its caller not refreshed.
+		public bool ErrorsShown;
+
 		public abstract string FormID { get; }
 
 		public abstract string PageName { get; }
@@ -45,6 +48,7 @@ namespace PROJETO
 
 		public void ShowErrors(NameValueCollection Errors)
 		{
+			ErrorsShown = true;
 			foreach (string Key in Errors)
 			{
 				ErrorLabel.Text += HttpUtility.HtmlEncode(Errors[Key]) + "<br/>";

@@ -17,28 +17,34 @@ namespace Program.Tests
 			Site.Pressionar(Pagina, "Button1");
 			Assert.Equal(1, Banco.Contar(Local, "TB_LANCAMENTO WHERE LAN_ID = $1", Id));
 
-			Assert.Equal("", Site.Erro(Site.Pressionar(Pagina, "Button2")));
+			string Html = Site.Pressionar(Pagina, "Button2");
+			Assert.Equal("", Site.Erro(Html));
+			Assert.Contains(Site.FecharJanela, Html);
 			Assert.Equal(0, Banco.Contar(Local, "TB_LANCAMENTO WHERE LAN_ID = $1", Id));
 		}
 
 		[Fact]
-		public void ExcluirLancamento_ParametroInvalido_MostraOErroNaPagina()
+		public void ExcluirLancamento_ParametroInvalido_MostraOErroComAJanelaAberta()
 		{
 			int Id = (int)Banco.Valor(Local, "INSERT INTO TB_LANCAMENTO (LAN_DATA, LAN_VALOR, LAN_TIPO) VALUES ('2031-01-11', 5, 'R') RETURNING LAN_ID");
 
 			string Html = Site.Pressionar("Secretaria/DataPages/Processo_Excluir_Lancamento.aspx?ParamLancID=abc", "Button2");
 
 			Assert.Contains("format", Site.Erro(Html));
+			Assert.DoesNotContain(Site.FecharJanela, Html);
 			Assert.Equal(1, Banco.Contar(Local, "TB_LANCAMENTO WHERE LAN_ID = $1", Id));
 		}
 
 		[Fact]
-		public void ExcluirTransferencia_Button2Exclui()
+		public void ExcluirTransferencia_Button2Exclui_ParametroInvalidoDeixaAJanelaAberta()
 		{
 			int Id = (int)Banco.Valor(Local, "INSERT INTO TB_TRANSFERENCIA (TF_DATA, TF_VALOR) VALUES ('2031-01-10', 7) RETURNING TF_ID");
 
-			Site.Pressionar("DataPages/Processo_Excluir_Transferencia.aspx?ParamTF_ID=" + Id, "Button2");
+			string Html = Site.Pressionar("DataPages/Processo_Excluir_Transferencia.aspx?ParamTF_ID=abc", "Button2");
+			Assert.Contains("format", Site.Erro(Html));
+			Assert.DoesNotContain(Site.FecharJanela, Html);
 
+			Assert.Contains(Site.FecharJanela, Site.Pressionar("DataPages/Processo_Excluir_Transferencia.aspx?ParamTF_ID=" + Id, "Button2"));
 			Assert.Equal(0, Banco.Contar(Local, "TB_TRANSFERENCIA WHERE TF_ID = $1", Id));
 		}
 

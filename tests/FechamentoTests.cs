@@ -53,15 +53,19 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void EnviarRelatorio_DuasVezes_UmaSoCopiaNoEscritorioEstadual()
+		public void EnviarRelatorio_DuasVezes_UmaSoCopiaNoEscritorioEstadual_AnoInvalidoDeixaAJanelaAberta()
 		{
 			Preparar(2047);
 			Banco.Valor(Local, "INSERT INTO TB_REL_FECHAMENTO (IGR_CODIGO, RF_MES, RF_ANO, CAT_ID, CAT_NOME, RF_VALOR) VALUES ('001', 3, 2047, 1, 'Dizimos', 150), ('001', 3, 2047, 2, 'Ofertas', 30), ('001', 4, 2047, 1, 'Dizimos', 9)");
 			Banco.Valor(Estadual, "INSERT INTO TB_REL_FECHAMENTO (IGR_CODIGO, RF_MES, RF_ANO, CAT_ID, RF_VALOR) VALUES ('001', 3, 2047, 9, 999)");
 			string Pagina = "PROJETO/DataPages/Processo_Enviar_Rel_BRIRIVIK.aspx?ParamCodIgreja=001&ParamAno=2047&ParamMes=3&ParamMesExtenso=Mar%C3%A7o";
 
+			string Html = Site.Pressionar(Pagina.Replace("ParamAno=2047", "ParamAno=abc"), "Button2");
+			Assert.Contains("format", Site.Erro(Html));
+			Assert.DoesNotContain(Site.FecharJanela, Html);
+
 			Assert.Contains("<span id=\"Label2\">Março</span>", Site.Pressionar(Pagina, "Button2"));
-			Site.Pressionar(Pagina, "Button2");
+			Assert.Contains(Site.FecharJanela, Site.Pressionar(Pagina, "Button2"));
 
 			Assert.Equal("001|3|2047|1|Dizimos|150.00,001|3|2047|2|Ofertas|30.00", Banco.Valor(Estadual, Relatorio, 2047));
 		}

@@ -15,7 +15,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void AbrirMesVigente_Button1NaoMuda_Button2DesabilitaOsOutrosEAbreOMes()
+		public void AbrirMesVigente_Button1NaoMuda_Button2DesabilitaOsOutrosEAbreOMes_ParametroInvalidoDeixaAJanelaAberta()
 		{
 			Preparar("velvelio", 2040);
 			Banco.Valor("velvelio", "INSERT INTO TB_MESES_USADOS (MU_MES, MU_ANO, MU_HABILITADO) VALUES (1, 2040, true)");
@@ -25,19 +25,28 @@ namespace Program.Tests
 			Assert.Equal("1/2026", Banco.Valor("velvelio", Referencia));
 			Assert.Equal("1 true", Banco.Valor("velvelio", MesesUsados, 2040));
 
-			Site.Pressionar(Pagina, "Button2");
+			string Html = Site.Pressionar("velvelio/DataPages/Processo_Abrir_Mes_Vigente.aspx?ParamMes=abc&ParamAno=2040", "Button2");
+			Assert.Contains("format", Site.Erro(Html));
+			Assert.DoesNotContain(Site.FecharJanela, Html);
+			Assert.Equal("1 true", Banco.Valor("velvelio", MesesUsados, 2040));
+
+			Assert.Contains(Site.FecharJanela, Site.Pressionar(Pagina, "Button2"));
 			Assert.Equal("5/2040", Banco.Valor("velvelio", Referencia));
 			Assert.Equal("1 false,5 true", Banco.Valor("velvelio", MesesUsados, 2040));
 			Assert.Equal(1, Banco.Contar("velvelio", "TB_MESES_USADOS WHERE MU_HABILITADO"));
 		}
 
 		[Fact]
-		public void ReabrirMesVigente_HabilitaOMesEOTornaReferencia()
+		public void ReabrirMesVigente_HabilitaOMesEOTornaReferencia_ParametroInvalidoDeixaAJanelaAberta()
 		{
 			Preparar("bririvik_bravotra", 2041);
 			Banco.Valor("bririvik_bravotra", "INSERT INTO TB_MESES_USADOS (MU_MES, MU_ANO, MU_HABILITADO) VALUES (4, 2041, false)");
 
-			Site.Pressionar("PROJETO/DataPages/Processo_Reabrer_mes_vigente.aspx?ParamMes=4&ParamAno=2041", "Button2");
+			string Html = Site.Pressionar("PROJETO/DataPages/Processo_Reabrer_mes_vigente.aspx?ParamMes=abc&ParamAno=2041", "Button2");
+			Assert.Contains("format", Site.Erro(Html));
+			Assert.DoesNotContain(Site.FecharJanela, Html);
+
+			Assert.Contains(Site.FecharJanela, Site.Pressionar("PROJETO/DataPages/Processo_Reabrer_mes_vigente.aspx?ParamMes=4&ParamAno=2041", "Button2"));
 
 			Assert.Equal("4/2041", Banco.Valor("bririvik_bravotra", Referencia));
 			Assert.Equal("4 true", Banco.Valor("bririvik_bravotra", MesesUsados, 2041));

@@ -28,6 +28,9 @@ namespace Program.Tests
 			return Cliente.PostAsync(Caminho, new FormUrlEncodedContent(Campos)).Result.Content.ReadAsStringAsync().Result;
 		}
 
+		// What Button2 registers to close its window once the process has run.
+		public const string FecharJanela = "GetRadWindow().close()";
+
 		public static string Erro(string Html)
 		{
 			return Regex.Match(Html, "<span id=\"ErrorLabel\">(.*?)</span>").Groups[1].Value;

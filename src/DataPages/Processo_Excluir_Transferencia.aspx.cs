@@ -160,6 +160,9 @@ namespace PROJETO.DataPages
 
 			//End Execute Pre-defined Process
 
+			if (ErrorsShown)
+				return;
+
 			//Begin Call Java Refresh Parent Method
 			
 			try

@@ -259,6 +259,9 @@ namespace PROJETO.DataPages
 			}
 		}
 	
+		if (ErrorsShown)
+			return;
+
 		//Refresh caller page
 		try
 		{

@@ -193,6 +193,9 @@ namespace PROJETO.DataPages
 			}
 		}
 	
+		if (ErrorsShown)
+			return;
+
 		//Refresh caller page
 		try
 		{

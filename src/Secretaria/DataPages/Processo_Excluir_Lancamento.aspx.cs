@@ -165,6 +165,8 @@ namespace PROJETO.DataPages
 	            ShowErrors(ErrorList0);	                
             }
 
+            if (ErrorsShown)
+                return;
 
             bool RefreshParentPage = true;
             try

@@ -197,6 +197,8 @@ namespace PROJETO.DataPages
                 ShowErrors(errors);
             }
             ;
+            if (ErrorsShown)
+                return;
             bool success2 = true;
             try
             {
