@@ -115,8 +115,6 @@ namespace PROJETO.DataPages
 
 		protected void ___Button1_OnClick(object sender, EventArgs e) 
 		{
-			bool Cancel = false;
-
 			//Begin Close Window Action
 			
 			try
@@ -126,8 +124,6 @@ namespace PROJETO.DataPages
 			}
 			catch (Exception ex)
 			{
-				Cancel = true;
-
 				System.Collections.Specialized.NameValueCollection Errors = new System.Collections.Specialized.NameValueCollection();
 				Errors.Add("Error", ex.Message);
 				ShowErrors(Errors);
@@ -139,8 +135,6 @@ namespace PROJETO.DataPages
 
 		protected void ___Button2_OnClick(object sender, EventArgs e) 
 		{
-			bool Cancel = false;
-
 			//Begin Execute Pre-defined Process
 			
 			try
@@ -150,8 +144,6 @@ namespace PROJETO.DataPages
 			} 
 			catch (Exception ex)
 			{
-				Cancel = true;
-
 				System.Collections.Specialized.NameValueCollection Errors = new System.Collections.Specialized.NameValueCollection();
 				Errors.Add("Error", ex.Message);
 				ShowErrors(Errors);
@@ -172,8 +164,6 @@ namespace PROJETO.DataPages
 			}
 			catch (Exception ex)
 			{
-				Cancel = true;
-
 				System.Collections.Specialized.NameValueCollection Errors = new System.Collections.Specialized.NameValueCollection();
 				Errors.Add("Error", ex.Message);
 				ShowErrors(Errors);
@@ -191,8 +181,6 @@ namespace PROJETO.DataPages
 			}
 			catch (Exception ex)
 			{
-				Cancel = true;
-
 				System.Collections.Specialized.NameValueCollection Errors = new System.Collections.Specialized.NameValueCollection();
 				Errors.Add("Error", ex.Message);
 				ShowErrors(Errors);

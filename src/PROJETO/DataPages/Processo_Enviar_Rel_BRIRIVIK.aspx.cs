@@ -191,8 +191,6 @@ namespace PROJETO.DataPages
 
 	protected void ___Button1_OnClick(object sender, EventArgs e)
 	{
-		bool No_error1 = true;
-
 		//Close window 
 		try
 		{
@@ -200,7 +198,6 @@ namespace PROJETO.DataPages
 		}
 		catch (Exception errorn)
 		{
-			No_error1 = false;
 			NameValueCollection errors = new NameValueCollection();
 			errors.Add("Error", errorn.Message);
 			ShowErrors(errors);
@@ -212,12 +209,9 @@ namespace PROJETO.DataPages
 	protected void ___Button2_OnClick(object sender, EventArgs e)
 	{
 		bool No_error1 = true;
-		bool No_error2 = true;
-		bool No_error3 = true;
 
 		//Delete Data
 		PROJETO.DataProviders.PrvDeleLancIgrejaProcessProvider prvDeleLancIgrejaProvider; 
-		System.Exception errorn1;
 		{
 			try
 			{ 
@@ -233,16 +227,13 @@ namespace PROJETO.DataPages
 			}
 			catch (Exception errorn)
 			{
-				errorn1 = errorn;
 				No_error1 = false;
 				NameValueCollection errors = new NameValueCollection();
-				errors.Add("Error", errorn1.Message);
+				errors.Add("Error", errorn.Message);
 				ShowErrors(errors);
 			}
 		}
 	
-		bool No_error6 = true;
-		System.Exception errorn6;
 		if (No_error1 == true)
 		{
 			try 
@@ -251,10 +242,8 @@ namespace PROJETO.DataPages
 			}
 			catch (Exception errorn) 
 			{
-				errorn6 = errorn;
-				No_error6 = false;
 				NameValueCollection errors = new NameValueCollection();
-				errors.Add("Error", errorn6.Message);
+				errors.Add("Error", errorn.Message);
 				ShowErrors(errors);
 			}
 		}
@@ -269,7 +258,6 @@ namespace PROJETO.DataPages
 		}
 		catch (Exception errorn2)
 		{
-			No_error2 = false;
 			NameValueCollection errors = new NameValueCollection();
 			errors.Add("Error", errorn2.Message);
 			ShowErrors(errors);
@@ -283,7 +271,6 @@ namespace PROJETO.DataPages
 		}
 		catch (Exception errorn3)
 		{
-			No_error3 = false;
 			NameValueCollection errors = new NameValueCollection();
 			errors.Add("Error", errorn3.Message);
 			ShowErrors(errors);

@@ -151,8 +151,6 @@ namespace PROJETO.DataPages
 
 	protected void ___Button1_OnClick(object sender, EventArgs e)
 	{
-		bool No_error1 = true;
-
 		//Close window 
 		try
 		{
@@ -160,7 +158,6 @@ namespace PROJETO.DataPages
 		}
 		catch (Exception errorn)
 		{
-			No_error1 = false;
 			NameValueCollection errors = new NameValueCollection();
 			errors.Add("Error", errorn.Message);
 			ShowErrors(errors);
@@ -172,11 +169,7 @@ namespace PROJETO.DataPages
 	protected void ___Button2_OnClick(object sender, EventArgs e)
 	{
 		bool No_error1 = true;
-		bool No_error2 = true;
-		bool No_error3 = true;
 
-		bool No_error6 = true;
-		System.Exception errorn6;
 		if (No_error1 == true)
 		{
 			try 
@@ -185,10 +178,8 @@ namespace PROJETO.DataPages
 			}
 			catch (Exception errorn) 
 			{
-				errorn6 = errorn;
-				No_error6 = false;
 				NameValueCollection errors = new NameValueCollection();
-				errors.Add("Error", errorn6.Message);
+				errors.Add("Error", errorn.Message);
 				ShowErrors(errors);
 			}
 		}
@@ -203,7 +194,6 @@ namespace PROJETO.DataPages
 		}
 		catch (Exception errorn2)
 		{
-			No_error2 = false;
 			NameValueCollection errors = new NameValueCollection();
 			errors.Add("Error", errorn2.Message);
 			ShowErrors(errors);
@@ -217,7 +207,6 @@ namespace PROJETO.DataPages
 		}
 		catch (Exception errorn3)
 		{
-			No_error3 = false;
 			NameValueCollection errors = new NameValueCollection();
 			errors.Add("Error", errorn3.Message);
 			ShowErrors(errors);

@@ -132,14 +132,12 @@ namespace PROJETO.DataPages
         
 		protected void ___Button1_OnClick(object sender, EventArgs e)
         {	
-		    bool bSucceeded = true;
             try
             {
                 this.ClientScript.RegisterStartupScript(this.GetType(),"CloseWindow", "<script>try { GetRadWindow().close();} catch (e) {}</script>");
             }
             catch (Exception ex)
             {
-	            bSucceeded = false;
 	            NameValueCollection ErrorList = new NameValueCollection();
 	            ErrorList.Add("Error", ex.Message);	                                    
 	            ShowErrors(ErrorList);	                
@@ -148,8 +146,6 @@ namespace PROJETO.DataPages
 	
         protected void ___Button2_OnClick(object sender, EventArgs e)
         {
-		    bool RunPreDefined = true;
-		    Exception objError0 = null;
 		    NameValueCollection ErrorList0 = null; 
 		    
             try
@@ -158,41 +154,33 @@ namespace PROJETO.DataPages
             }
             catch (Exception ex)
             {
-                objError0 = ex;
-	            RunPreDefined = false;
 	            ErrorList0 = new NameValueCollection();
-	            ErrorList0.Add("Error", objError0.Message);	                                    
+	            ErrorList0.Add("Error", ex.Message);	                                    
 	            ShowErrors(ErrorList0);	                
             }
 
             if (ErrorsShown)
                 return;
 
-            bool RefreshParentPage = true;
             try
             {
                 this.ClientScript.RegisterStartupScript(this.GetType(),"RefreshCallerPage", "<script>try { GetRadWindow().Caller.Refresh(); } catch (e) {}</script>");
             }
             catch (Exception ex)
             {
-                objError0 = ex;
-	            RefreshParentPage = false;
 	            ErrorList0 = new NameValueCollection();
-	            ErrorList0.Add("Error", objError0.Message);	                                    
+	            ErrorList0.Add("Error", ex.Message);	                                    
 	            ShowErrors(ErrorList0);	                
             }
 
-            bool bSucceeded = true;
             try
             {
                 this.ClientScript.RegisterStartupScript(this.GetType(),"CloseWindow", "<script>try { GetRadWindow().close();} catch (e) {}</script>");
             }
             catch (Exception ex)
             {
-                objError0 = ex;
-	            bSucceeded = false;
 	            ErrorList0 = new NameValueCollection();
-	            ErrorList0.Add("Error", objError0.Message);	                                    
+	            ErrorList0.Add("Error", ex.Message);	                                    
 	            ShowErrors(ErrorList0);	                
             }
         }

@@ -168,14 +168,12 @@ namespace PROJETO.DataPages
 
         protected void ___Button1_OnClick(object sender, EventArgs e)
         {
-            bool success = true;
             try
             {
                 this.ClientScript.RegisterStartupScript(this.GetType(), "CloseWindow", "<script>try { GetRadWindow().close();} catch (e) {}</script>");
             }
             catch (Exception ex)
             {
-                success = false;
                 NameValueCollection errors = new NameValueCollection();
                 errors.Add("Error", ex.Message);
                 ShowErrors(errors);
@@ -184,47 +182,38 @@ namespace PROJETO.DataPages
 
         protected void ___Button2_OnClick(object sender, EventArgs e)
         {
-            bool success = true;
             try
             {
                 ExecutePreDefProcess();
             }
             catch (Exception ex)
             {
-                success = false;
                 NameValueCollection errors = new NameValueCollection();
                 errors.Add("Error", ex.Message);
                 ShowErrors(errors);
             }
-            ;
             if (ErrorsShown)
                 return;
-            bool success2 = true;
             try
             {
                 this.ClientScript.RegisterStartupScript(this.GetType(), "RefreshCallerPage", "<script>try { GetRadWindow().Caller.Refresh(); } catch (e) {}</script>");
             }
             catch (Exception ex)
             {
-                success2 = false;
                 NameValueCollection errors = new NameValueCollection();
                 errors.Add("Error", ex.Message);
                 ShowErrors(errors);
             }
-            ;
-            bool success3 = true;
             try
             {
                 this.ClientScript.RegisterStartupScript(this.GetType(), "CloseWindow", "<script>try { GetRadWindow().close();} catch (e) {}</script>");
             }
             catch (Exception ex)
             {
-                success3 = false;
                 NameValueCollection errors = new NameValueCollection();
                 errors.Add("Error", ex.Message);
                 ShowErrors(errors);
             }
-            ;
         }
     }
 }
