@@ -71,7 +71,6 @@ namespace PROJETO.DataPages
 		public override void GetScreenFieldsValues() 
 		{
 			PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
-			PageProvider.AliasVariables.Clear();
 
 			PageProvider.AliasVariables.Add("ParamAno", ParamAno);
 			PageProvider.AliasVariables.Add("ParamMes", ParamMes);

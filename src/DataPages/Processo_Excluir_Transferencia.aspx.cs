@@ -65,7 +65,6 @@ namespace PROJETO.DataPages
 		public override void GetScreenFieldsValues() 
 		{
 			PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
-			PageProvider.AliasVariables.Clear();
 
 			PageProvider.AliasVariables.Add("ParamTF_ID", ParamTF_ID);
 		}

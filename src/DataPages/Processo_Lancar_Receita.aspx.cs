@@ -124,7 +124,6 @@ namespace PROJETO.DataPages
 		public override void GetScreenFieldsValues() 
 		{
 			PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
-			PageProvider.AliasVariables.Clear();
 
 			PageProvider.AliasVariables.Add("ParamDes", ParamDes);
 			PageProvider.AliasVariables.Add("ParamDataLanc", ParamDataLanc);

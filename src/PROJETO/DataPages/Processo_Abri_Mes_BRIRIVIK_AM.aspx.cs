@@ -72,7 +72,6 @@ namespace PROJETO.DataPages
         {
             // Get Screen Values from Incomed Variables
             this.PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
-            this.PageProvider.AliasVariables.Clear();
             this.PageProvider.AliasVariables.Add("ParamMes", ParamMes);
             this.PageProvider.AliasVariables.Add("ParamAno", ParamAno);
         }

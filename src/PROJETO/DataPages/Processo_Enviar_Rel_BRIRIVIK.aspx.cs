@@ -104,7 +104,6 @@ namespace PROJETO.DataPages
 		{
 			// set provider aliases, based on html form elements
 			PageProvider.AliasVariables = new  Dictionary<string, object>();
-			this.PageProvider.AliasVariables.Clear();
 
 		
 			this.PageProvider.AliasVariables.Add("ParamAno", ParamAno);
@@ -217,8 +216,7 @@ namespace PROJETO.DataPages
 			{ 
 				prvDeleLancIgrejaProvider = new PROJETO.DataProviders.PrvDeleLancIgrejaProcessProvider(this);
 				prvDeleLancIgrejaProvider.AliasVariables = new  System.Collections.Generic.Dictionary<string, object>();
-				prvDeleLancIgrejaProvider.AliasVariables.Clear();
-				prvDeleLancIgrejaProvider.AliasVariables.Add("ParamCodIgreja", System.Convert.ToString(ParamCodIgreja));
+				prvDeleLancIgrejaProvider.AliasVariables.Add("ParamCodIgreja", ParamCodIgreja);
 				prvDeleLancIgrejaProvider.AliasVariables.Add("ParamAno", System.Convert.ToDouble(ParamAno));
 				prvDeleLancIgrejaProvider.AliasVariables.Add("ParamMes", System.Convert.ToDouble(ParamMes));
 

@@ -182,7 +182,6 @@ namespace PROJETO.DataPages
         {
             // Get Screen Values from Incomed Variables
             this.PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
-            this.PageProvider.AliasVariables.Clear();
             this.PageProvider.AliasVariables.Add("ParamDataPrimeiroVenc", ParamDataPrimeiroVenc);
             this.PageProvider.AliasVariables.Add("ParamQuantidade", ParamQuantidade);
             this.PageProvider.AliasVariables.Add("ParamDescrica", ParamDescrica);

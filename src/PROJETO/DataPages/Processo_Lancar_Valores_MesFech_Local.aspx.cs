@@ -76,7 +76,6 @@ namespace PROJETO.DataPages
 		{
 			// set provider aliases, based on html form elements
 			PageProvider.AliasVariables = new  Dictionary<string, object>();
-			this.PageProvider.AliasVariables.Clear();
 
 		
 			this.PageProvider.AliasVariables.Add("ParamMes", ParamMes);

@@ -87,7 +87,6 @@ namespace PROJETO.DataPages
         public override void GetScreenFieldsValues() 
         {
             this.PageProvider.AliasVariables= new System.Collections.Generic.Dictionary<string, object>();
-            this.PageProvider.AliasVariables.Clear();
             this.PageProvider.AliasVariables.Add("ParamLancID", ParamLancID);
 		}
         

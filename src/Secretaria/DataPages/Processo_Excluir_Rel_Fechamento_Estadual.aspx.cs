@@ -110,7 +110,6 @@ namespace PROJETO.DataPages
         public override void GetScreenFieldsValues() 
         {
             this.PageProvider.AliasVariables= new System.Collections.Generic.Dictionary<string, object>();
-            this.PageProvider.AliasVariables.Clear();
             this.PageProvider.AliasVariables.Add("ParamMes", ParamMes);
             this.PageProvider.AliasVariables.Add("ParamAno", ParamAno);
             this.PageProvider.AliasVariables.Add("ParamCodIgreja", ParamCodIgreja);

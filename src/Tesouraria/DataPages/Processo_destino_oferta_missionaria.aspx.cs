@@ -164,7 +164,6 @@ namespace PROJETO.DataPages
         public override void GetScreenFieldsValues() 
         {
             this.PageProvider.AliasVariables= new System.Collections.Generic.Dictionary<string, object>();
-            this.PageProvider.AliasVariables.Clear();
             this.PageProvider.AliasVariables.Add("Paramdata", Paramdata);
             this.PageProvider.AliasVariables.Add("Paramvalor", Paramvalor);
             this.PageProvider.AliasVariables.Add("ParamRolMembro", ParamRolMembro);

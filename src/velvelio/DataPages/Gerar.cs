@@ -190,7 +190,6 @@ namespace PROJETO.DataPages
         public override void GetScreenFieldsValues()
         {
             PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
-            PageProvider.AliasVariables.Clear();
             PageProvider.AliasVariables.Add("ParQuantidade", ParQuantidade);
             PageProvider.AliasVariables.Add("ParDataPrimeiroVenc", ParDataPrimeiroVenc);
             PageProvider.AliasVariables.Add("ParDescricao", ParDescricao);

@@ -119,7 +119,6 @@ namespace PROJETO.DataPages
         public override void GetScreenFieldsValues()
         {
             PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
-            PageProvider.AliasVariables.Clear();
             PageProvider.AliasVariables.Add("ParamMes", ParamMes);
             PageProvider.AliasVariables.Add("ParamAno", ParamAno);
         }

@@ -140,7 +140,6 @@ namespace PROJETO.DataPages
         public override void GetScreenFieldsValues()
         {
             PageProvider.AliasVariables = new System.Collections.Generic.Dictionary<string, object>();
-            PageProvider.AliasVariables.Clear();
             PageProvider.AliasVariables.Add("ParamValor", ParamValor);
             PageProvider.AliasVariables.Add("ParamRolMembro", ParamRolMembro);
             PageProvider.AliasVariables.Add("ParamData", ParamData);
