@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-	// Jobs 8-13: the deletions; their rows are dated 2031 and 2032.
+	// The deletions; their rows are dated 2031 and 2032.
 	public class ExclusaoTests
 	{
 		const string Local = "bririvik_bravotra";

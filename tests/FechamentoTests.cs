@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-	// Jobs 17-20: the monthly closing of the church '001' (db/local.sql), each test in a year of its own (2044-2048).
+	// The monthly closing of the church '001' (db/local.sql), each test in a year of its own (2044-2048).
 	public class FechamentoTests
 	{
 		const string Local = "bririvik_bravotra";

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-	// Jobs 1-7: the processes that post entries; each test's entries are dated in a year of its own (2033-2039).
+	// The processes that post entries; each test's entries are dated in a year of its own (2033-2039).
 	public class LancamentoTests
 	{
 		const string Velvelio = "velvelio";

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-	// Jobs 14-16: the month the treasury works in; each test has a year of its own (2040-2043).
+	// The month the treasury works in; each test has a year of its own (2040-2043).
 	public class MesTests
 	{
 		const string Referencia = "SELECT MR_MES || '/' || MR_ANO FROM TB_MES_REFERENCIA";
