@@ -121,9 +121,9 @@ namespace PROJETO.DataPages
             {
                 GetScreenFieldsValues();        
             
-                GeneralDataProviderItem DataProvider = new GeneralDataProviderItem();
-                this.PageProvider.Validate(DataProvider);
-                                if ((DataProvider.Errors.Count == 0))
+                GeneralDataProviderItem Item = new GeneralDataProviderItem();
+                this.PageProvider.Validate(Item);
+                                if ((Item.Errors.Count == 0))
                                 {            
                     if (this.ErrorLabel != null)                    
                         this.ErrorLabel.Text = "";
@@ -131,7 +131,7 @@ namespace PROJETO.DataPages
                     OnProcessSucceeded();
                 }
                 else                
-                    ShowErrors(DataProvider.Errors);
+                    ShowErrors(Item.Errors);
 
             
             }
